@@ -2,33 +2,20 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// the scripts keep static state, as in Unity: one test at a time
-[assembly: CollectionBehavior (DisableTestParallelization = true)]
-
 public class HighScoreTests
 {
-	private static cannonController Play (string name, string prefs)
+	private static cannonController Play (string prefs)
 	{
+		MainMenuController.playerName = "Alice";
+		Game.Load (2);
 		PlayerPrefs.path = prefs;
-		MainMenuController.playerName = name;
-		cannonController cannon = new cannonController { materials = new Material[0] };
-		Application.loader = level => new[] {
-			new GameObject ("MainCamera", new Camera ()),
-			new GameObject ("SubBody", new Renderer ()),
-			new GameObject ("Submarine", cannon)
-		};
-		Application.LoadLevel (2);
-		PlayerLoop.Frame ();
-		PlayerLoop.Frame ();
-		return cannon;
+		return Game.Submarine.GetComponent<cannonController> ();
 	}
 
 	[Fact]
 	public void FirstSaveMakesTheTableWithThePlayerFirst ()
 	{
-		string prefs = Path.GetTempFileName ();
-		File.Delete (prefs);
-		cannonController cannon = Play ("Alice", prefs);
+		cannonController cannon = Play (Path.Combine (Path.GetTempPath (), Path.GetRandomFileName ()));
 		cannonController.score = 7;
 		cannon.SaveScores ();
 		Assert.Equal ("7*0*0*0*0", PlayerPrefs.GetString ("TopScores"));
@@ -40,7 +27,7 @@ public class HighScoreTests
 	{
 		string prefs = Path.GetTempFileName ();
 		File.WriteAllLines (prefs, new[] { "TopScores\t9*8*6*4*2", "TopPlayers\tA*B*C*D*E" });
-		cannonController cannon = Play ("Alice", prefs);
+		cannonController cannon = Play (prefs);
 		cannonController.score = 1;
 		cannon.SaveScores ();
 		Assert.Equal ("9*8*6*4*2", PlayerPrefs.GetString ("TopScores"));

@@ -1,0 +1,52 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// the scripts keep static state, as in Unity: one test at a time
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+// drives the stand-in's frames through the example's own scenes, as its host does
+public static class Game
+{
+	public static void Load (int level)
+	{
+		PlayerPrefs.path = Path.Combine (Path.GetTempPath (), Path.GetRandomFileName ());
+		Application.loader = Scenes.Load;
+		Application.LoadLevel (level);
+		Run (2);
+	}
+
+	public static void Run (int frames, params KeyCode[] keys)
+	{
+		Input.held.UnionWith (keys);
+		for (int i = 0; i < frames; i++)
+			PlayerLoop.Frame ();
+		Input.held.Clear ();
+	}
+
+	public static void Click (string label)
+	{
+		GUI.clicked = label;
+		Run (1);
+	}
+
+	public static GameObject[] Tagged (string tag)
+	{
+		return GameObject.FindGameObjectsWithTag (tag);
+	}
+
+	public static GameObject Submarine { get { return Tagged ("Submarine") [0]; } }
+
+	// the ships fire at random; a test that is not about them takes them away
+	public static void RemoveShips ()
+	{
+		foreach (GameObject ship in Tagged ("Ship"))
+			Object.Destroy (ship);
+		Run (1);
+	}
+
+	public static GameObject Spawn (Rigidbody prefab, float x, float y)
+	{
+		return ((Rigidbody)Object.Instantiate (prefab, new Vector3 (x, y, 0), Quaternion.identity)).gameObject;
+	}
+}
