@@ -415,7 +415,7 @@ namespace UnityEngine
 	// the engine's side of a frame: the host calls Frame once a frame
 	public static class PlayerLoop
 	{
-		public class Call
+		internal class Call
 		{
 			public MonoBehaviour behaviour;
 			public string method;

@@ -44,6 +44,7 @@ public class GameTests
 		Game.Run (2, KeyCode.Escape);
 		Assert.Equal (1, Application.loadedLevel);
 		Assert.Equal ("3*0*0*0*0", PlayerPrefs.GetString ("TopScores"));
+		Assert.Equal ("Bob*Empty*Empty*Empty*Empty", PlayerPrefs.GetString ("TopPlayers"));
 		Assert.Contains ("Top 5 Scores", GUI.drawn);
 		Assert.Contains ("Bob : 3\nEmpty : 0\nEmpty : 0\nEmpty : 0\nEmpty : 0\n", GUI.drawn);
 		Game.Click ("Main Menu");

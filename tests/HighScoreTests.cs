@@ -4,30 +4,15 @@ using Xunit;
 
 public class HighScoreTests
 {
-	private static cannonController Play (string prefs)
-	{
-		MainMenuController.playerName = "Alice";
-		Game.Load (2);
-		PlayerPrefs.path = prefs;
-		return Game.Submarine.GetComponent<cannonController> ();
-	}
-
-	[Fact]
-	public void FirstSaveMakesTheTableWithThePlayerFirst ()
-	{
-		cannonController cannon = Play (Path.Combine (Path.GetTempPath (), Path.GetRandomFileName ()));
-		cannonController.score = 7;
-		cannon.SaveScores ();
-		Assert.Equal ("7*0*0*0*0", PlayerPrefs.GetString ("TopScores"));
-		Assert.Equal ("Alice*Empty*Empty*Empty*Empty", PlayerPrefs.GetString ("TopPlayers"));
-	}
-
 	[Fact]
 	public void ScoreAboveTheFifthTakesItsPlaceSortedAndLoadsBack ()
 	{
+		MainMenuController.playerName = "Alice";
+		Game.Load (2);
+		cannonController cannon = Game.Submarine.GetComponent<cannonController> ();
 		string prefs = Path.GetTempFileName ();
 		File.WriteAllLines (prefs, new[] { "TopScores\t9*8*6*4*2", "TopPlayers\tA*B*C*D*E" });
-		cannonController cannon = Play (prefs);
+		PlayerPrefs.path = prefs;
 		cannonController.score = 1;
 		cannon.SaveScores ();
 		Assert.Equal ("9*8*6*4*2", PlayerPrefs.GetString ("TopScores"));
