@@ -36,6 +36,8 @@ public static class Game
 	}
 
 	public static GameObject Submarine { get { return Tagged ("Submarine") [0]; } }
+	public static Rigidbody Cannonball { get { return Submarine.GetComponent<cannonShootingController> ().cannonball; } }
+	public static Rigidbody Bomb { get { return Cannonball.gameObject.GetComponent<bulletcontroller> ().targetBomb; } }
 
 	// the ships fire at random; a test that is not about them takes them away
 	public static void RemoveShips ()

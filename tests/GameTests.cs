@@ -92,7 +92,7 @@ public class GameTests
 	public void CannonballHitsABarrelForOneAndAShipForFive ()
 	{
 		Game.Load (2);
-		Rigidbody cannonball = Game.Submarine.GetComponent<cannonShootingController> ().cannonball;
+		Rigidbody cannonball = Game.Cannonball;
 		GameObject barrel = Game.Tagged ("Barrel") [0], ship = Game.Tagged ("Ship") [0];
 		GameObject hit = Game.Spawn (cannonball, barrel.transform.position.x, barrel.transform.position.y);
 		Game.Run (1);
@@ -111,8 +111,6 @@ public class GameTests
 	{
 		Game.Load (2);
 		Rigidbody laser = Game.Tagged ("Ship") [0].GetComponent<shipShootController> ().laser;
-		Rigidbody cannonball = Game.Submarine.GetComponent<cannonShootingController> ().cannonball;
-		Rigidbody bomb = cannonball.gameObject.GetComponent<bulletcontroller> ().targetBomb;
 		Game.RemoveShips ();
 		GameObject barrel = Game.Tagged ("Barrel").Single ();
 		barrel.GetComponent<barrelController> ().asteroidSpeed = 2;
@@ -120,7 +118,7 @@ public class GameTests
 		Game.Run (10);
 		Assert.NotEqual (before, barrel.transform.position);
 
-		GameObject[] leaving = { barrel, Game.Spawn (cannonball, 0, 0), Game.Spawn (laser, 0, 0), Game.Spawn (bomb, 0, 0) };
+		GameObject[] leaving = { barrel, Game.Spawn (Game.Cannonball, 0, 0), Game.Spawn (laser, 0, 0), Game.Spawn (Game.Bomb, 0, 0) };
 		Game.Run (1);
 		for (int i = 0; i < leaving.Length; i++)
 			leaving [i].transform.position = new Vector3 (20, 4 * i, 0);
@@ -159,13 +157,12 @@ public class GameTests
 	{
 		Game.Load (2);
 		Rigidbody laser = Game.Tagged ("Ship") [0].GetComponent<shipShootController> ().laser;
-		Rigidbody bomb = Game.Submarine.GetComponent<cannonShootingController> ().cannonball.gameObject.GetComponent<bulletcontroller> ().targetBomb;
 		Game.RemoveShips ();
 		Game.Spawn (laser, 0, -6);
 		Game.Run (30);
 		Assert.Equal (2, cannonController.lives);
 		Assert.Empty (Game.Tagged ("Laser"));
-		Game.Spawn (bomb, 0, -6);
+		Game.Spawn (Game.Bomb, 0, -6);
 		Game.Run (30);
 		Assert.Equal (1, cannonController.lives);
 		Assert.Null (Drawn ("GAME OVER"));
@@ -243,7 +240,7 @@ public class GameTests
 		Game.RemoveShips ();
 		StringWriter output = new StringWriter ();
 		Console.SetOut (output);
-		GameObject ball = Game.Spawn (Game.Submarine.GetComponent<cannonShootingController> ().cannonball, 3, -9.2f);
+		GameObject ball = Game.Spawn (Game.Cannonball, 3, -9.2f);
 		Game.Run (1);
 		Console.SetOut (new StreamWriter (Console.OpenStandardOutput ()) { AutoFlush = true });
 		Assert.Equal ("Hit Floor\nX pos: 3\n", output.ToString ());
