@@ -23,10 +23,10 @@ while ((line = Console.ReadLine ()) != null) {
 	int level = Application.loadedLevel;
 	for (int i = 0; i < frames; i++)
 		PlayerLoop.Frame ();
+	Input.held.Clear ();
 	// a level that has just loaded shows in the frame after
 	if (Application.loadedLevel != level)
 		PlayerLoop.Frame ();
-	Input.held.Clear ();
 	Console.WriteLine ("> " + line + "\nlevel " + Application.loadedLevel);
 	foreach (string drawn in GUI.drawn)
 		Console.WriteLine ("  " + drawn.Replace ("\n", " | "));
