@@ -9,9 +9,9 @@ namespace UnityScript.Lang
 
 		public int Count { get { return items.Count; } }
 
-		// reading past the end gives null; writing past the end grows the list
+		// writing past the end grows the list; reading past it throws, as a list does
 		public object this [int index] {
-			get { return index < items.Count ? items [index] : null; }
+			get { return items [index]; }
 			set {
 				while (items.Count <= index)
 					items.Add (null);

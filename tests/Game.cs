@@ -11,6 +11,7 @@ public static class Game
 	public static void Load (int level)
 	{
 		PlayerPrefs.path = Path.Combine (Path.GetTempPath (), Path.GetRandomFileName ());
+		PlayerLoop.scene.Clear ();
 		Application.loader = Scenes.Load;
 		Application.LoadLevel (level);
 		Run (2);
@@ -38,6 +39,13 @@ public static class Game
 	public static GameObject Submarine { get { return Tagged ("Submarine") [0]; } }
 	public static Rigidbody Cannonball { get { return Submarine.GetComponent<cannonShootingController> ().cannonball; } }
 	public static Rigidbody Bomb { get { return Cannonball.gameObject.GetComponent<bulletcontroller> ().targetBomb; } }
+
+	// the high-score lists before any scores are loaded in a run
+	public static void ForgetScores ()
+	{
+		cannonController.topScoresList = new UnityScript.Lang.Array ();
+		cannonController.topPlayersList = new UnityScript.Lang.Array ();
+	}
 
 	// the ships fire at random; a test that is not about them takes them away
 	public static void RemoveShips ()

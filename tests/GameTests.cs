@@ -38,6 +38,9 @@ public class GameTests
 	[Fact]
 	public void EscapeSavesTheScoreAndHighScoresShowIt ()
 	{
+		Game.ForgetScores ();
+		Game.Load (1);
+		Assert.Contains ("Top 5 Scores", GUI.drawn);
 		MainMenuController.playerName = "Bob";
 		Game.Load (2);
 		cannonController.score = 3;
@@ -155,6 +158,7 @@ public class GameTests
 	[Fact]
 	public void LasersAndBombsCostLivesUntilTheGameIsOver ()
 	{
+		Game.ForgetScores ();
 		Game.Load (2);
 		Rigidbody laser = Game.Tagged ("Ship") [0].GetComponent<shipShootController> ().laser;
 		Game.RemoveShips ();

@@ -220,7 +220,7 @@ public class cannonController : MonoBehaviour
 			}
 			
 			tempHighScores = string.Empty;
-			for (int i=0; i<5; i++) {
+			for (int i=0; i<topScoresList.Count; i++) {
 				tempHighScores = tempHighScores + (topPlayersList [i]) + " : " + (topScoresList [i]) + "\n";	
 			}
 

@@ -36,7 +36,7 @@ public class HighScores : MonoBehaviour
 		GUI.Label (new Rect (positionX - 65, positionY - 100, 100, 50), "Top 5 Scores");
 		
 		string scoresText = string.Empty;
-		for (int i=0; i<5; i++) {
+		for (int i=0; i<cannonController.topScoresList.Count; i++) {
 			scoresText = scoresText + (cannonController.topPlayersList [i]) + " : " + (cannonController.topScoresList [i]) + "\n";	
 		}
 		
