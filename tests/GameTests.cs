@@ -142,17 +142,19 @@ public class GameTests
 	{
 		Game.Load (2);
 		GameObject[] ships = Game.Tagged ("Ship");
-		Assert.Equal (new float[] { 0, 2, 4, 6, 8 }, ships.Select (s => s.transform.position.x));
+		float left = -800 / 600f * 10;
+		Assert.Equal (new[] { left, left + 2, left + 4, left + 6, left + 8 }, ships.Select (s => s.transform.position.x));
 		Assert.All (ships, s => Assert.Equal (7, s.transform.position.y));
+		Game.Run (150);
+		Assert.Equal (10, Game.Tagged ("Laser").Length);
 		Transform last = ships [4].transform;
 		float furthest = 0;
-		for (int i = 0; i < 150; i++) {
+		for (int i = 0; i < 300; i++) {
 			Game.Run (1);
 			furthest = Math.Max (furthest, last.position.x);
 		}
-		Assert.Equal (800 / 600f * 10 - 2.5f, furthest, 0);
+		Assert.Equal (-left - 2.5f, furthest, 0);
 		Assert.True (last.position.x < furthest - 1);
-		Assert.Equal (10, Game.Tagged ("Laser").Length);
 	}
 
 	[Fact]

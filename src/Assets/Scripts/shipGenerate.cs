@@ -44,6 +44,7 @@ public class shipGenerate : MonoBehaviour
 		//it adds the full width of the game object to the current position
 		//only adds it from the second object because we dont want to move the fist one over
 		enemyY = marginTop - enemyHeight / 2;
+		enemyX = marginLeft;
 
 			//For all the columns that need to be created, instantiate the new enemy
 			for (int i = 0; i < columns; i++) {
