@@ -18,7 +18,7 @@ public class cannonShootingController : MonoBehaviour
 	
 	
 	
-	public virtual  void  FixedUpdate ()
+	public virtual  void  Update ()
 	{
 		Rigidbody cannonBallClone = null;
 		
