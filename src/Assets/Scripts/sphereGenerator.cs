@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 public class sphereGenerator : MonoBehaviour
 {
@@ -14,17 +13,13 @@ public class sphereGenerator : MonoBehaviour
 
     public virtual void generateSpheres()
     {
-        float leftX = 0f;
-        float rightX = 0f;
-        float topY = 0f;
-        leftX = Camera.main.ScreenToWorldPoint(new Vector3(0f, 0f, 0f)).x;
-        rightX = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0f, 0f)).x;
-        topY = Camera.main.ScreenToWorldPoint(new Vector3(0f, Screen.height - 10, 0f)).y;
+        float leftX = Camera.main.ScreenToWorldPoint(new Vector3(0f, 0f, 0f)).x;
+        float rightX = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0f, 0f)).x;
+        float topY = Camera.main.ScreenToWorldPoint(new Vector3(0f, Screen.height - 10, 0f)).y;
         if (numberOfSpheres < maxSphere)
         {
-            Rigidbody rigidbody = null;
-            rigidbody = (Rigidbody)Object.Instantiate(sphere, new Vector3(Random.Range(leftX, rightX), topY, 5f), Quaternion.identity);
-            rigidbody.drag = Random.Range(1, 2);
+            Rigidbody sphereClone = (Rigidbody)Object.Instantiate(sphere, new Vector3(Random.Range(leftX, rightX), topY, 5f), Quaternion.identity);
+            sphereClone.drag = Random.Range(1, 2);
         }
 
     }
@@ -32,7 +27,7 @@ public class sphereGenerator : MonoBehaviour
     public virtual void OnGUI()
     {
         GUI.color = Color.red;
-        GUI.Label(new Rect(10f, 10f, 200f, 50f), RuntimeServices.op_Addition("Number of spheres:", numberOfSpheres));
+        GUI.Label(new Rect(10f, 10f, 200f, 50f), "Number of spheres:" + numberOfSpheres);
     }
 
     public virtual void Update()

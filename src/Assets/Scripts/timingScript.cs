@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 public class timingScript : MonoBehaviour
 {
@@ -16,6 +15,6 @@ public class timingScript : MonoBehaviour
     public virtual void OnGUI()
     {
         GUI.color = Color.red;
-        GUI.Label(new Rect(10f, 50f, 200f, 50f), RuntimeServices.op_Addition("Time in seconds: ", gameDuration));
+        GUI.Label(new Rect(10f, 50f, 200f, 50f), "Time in seconds: " + gameDuration);
     }
 }
