@@ -15,14 +15,14 @@ public class barrelController : MonoBehaviour
 	public virtual  void  Update ()
 	{
 	
-		float d = rotationSpeed * Time.deltaTime;
+		float angle = rotationSpeed * Time.deltaTime;
 	
-		transform.Rotate (Vector3.forward * d);
+		transform.Rotate (Vector3.forward * angle);
 	
 	
-		float d1 = asteroidSpeed * Time.deltaTime;
+		float distance = asteroidSpeed * Time.deltaTime;
 	
-		transform.Translate (Vector3.left * d1);
+		transform.Translate (Vector3.left * distance);
 	}
 
 	public virtual  void  OnBecameInvisible ()

@@ -9,9 +9,9 @@ public class basketController : MonoBehaviour
 	}
 	public virtual  void  FixedUpdate ()
 	{
-		float d = Input.GetAxis ("Horizontal") * Time.deltaTime * moveSpeed;
+		float distance = Input.GetAxis ("Horizontal") * Time.deltaTime * moveSpeed;
 	
-		transform.Translate (Vector3.right * d);
+		transform.Translate (Vector3.right * distance);
 		
 		}	
 }

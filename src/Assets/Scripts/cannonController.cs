@@ -55,9 +55,9 @@ public class cannonController : MonoBehaviour
 		cube = GameObject.FindGameObjectWithTag ("SubBody");
 		
 
-		foreach(Material ua in materials){
-			if(ua.name=="Sub2")
-				cube.renderer.material = ua;
+		foreach(Material material in materials){
+			if(material.name=="Sub2")
+				cube.renderer.material = material;
 		}
 
 		level = Application.loadedLevel;
@@ -112,9 +112,9 @@ public class cannonController : MonoBehaviour
 			
 			gameDuration = (int)Time.timeSinceLevelLoad;
 			
-			float d = moveSpeed * Input.GetAxis ("Horizontal") * Time.deltaTime;
+			float distance = moveSpeed * Input.GetAxis ("Horizontal") * Time.deltaTime;
 			
-			transform.Translate (Vector3.right * d);
+			transform.Translate (Vector3.right * distance);
 
 			if(Input.GetKeyDown(KeyCode.LeftArrow)){
 				cube.renderer.material = materials[1];
@@ -131,15 +131,15 @@ public class cannonController : MonoBehaviour
 			rightmargin = Camera.main.ScreenToWorldPoint (new Vector3 (Screen.width, 0, 0)).x;
 			
 			
-			float d1 = transform.position.x;
+			float positionX = transform.position.x;
 			
 
 			
 
-			if (!(d1 > leftmargin + 2)) {
-				foreach (Material ua in materials)							
-					if (ua.name == "Sub3")
-					cube.renderer.material = ua;
+			if (!(positionX > leftmargin + 2)) {
+				foreach (Material material in materials)							
+					if (material.name == "Sub3")
+					cube.renderer.material = material;
 				
 				float tempX = leftmargin+2;
 				
@@ -149,10 +149,10 @@ public class cannonController : MonoBehaviour
 			}
 
 			
-			if (!(d1 < rightmargin-2)) {
-				foreach (Material ua in materials)
-					if (ua.name == "Sub4")
-						cube.renderer.material = ua;
+			if (!(positionX < rightmargin-2)) {
+				foreach (Material material in materials)
+					if (material.name == "Sub4")
+						cube.renderer.material = material;
 				float tempX = rightmargin - 2;				
 				Vector3 tempPos = transform.position;
 				tempPos.x = tempX;				
@@ -183,7 +183,6 @@ public class cannonController : MonoBehaviour
 	public virtual  void  OnGUI ()
 	{
 		
-		bool d = true;
 		
 
 		
@@ -208,7 +207,7 @@ public class cannonController : MonoBehaviour
 		}
 		GUI.Label (new Rect (190, 0, 150, 50), "Lives: " + livesGUI);
 		
-		if (gameOver == d) {
+		if (gameOver) {
 			
 			float tempx = Camera.main.WorldToScreenPoint (new Vector3 (0, 0, 0)).x;
 			float tempy = Camera.main.WorldToScreenPoint (new Vector3 (0, 0, 0)).y;

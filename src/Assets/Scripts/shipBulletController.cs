@@ -12,9 +12,9 @@ public class shipBulletController : MonoBehaviour
 	// Update is called once per frame
 	public virtual  void  Update ()
 	{
-		float d = bulletSpeed * Time.deltaTime;
+		float distance = bulletSpeed * Time.deltaTime;
 		
-		transform.Translate (Vector3.down * d);
+		transform.Translate (Vector3.down * distance);
 	}
 	
 	public virtual  void  OnBecameInvisible ()

@@ -23,37 +23,36 @@ public class shipController : MonoBehaviour
 	// Update is called once per frame
 	public virtual  void  Update ()
 	{
-		bool d = true;
-		float d1 = shipSpeed * Time.deltaTime;
+		float distance = shipSpeed * Time.deltaTime;
 
-		float d2 = transform.position.x;
+		float positionX = transform.position.x;
 		
 
 		
-		if (move == d) {
+		if (move) {
 			if(level == 2){ //level 2
 
-				if (!(d2 > rightmargin - 2.5f)) {
-					transform.Translate (Vector3.right * d1);	
+				if (!(positionX > rightmargin - 2.5f)) {
+					transform.Translate (Vector3.right * distance);	
 				} else {			
 					move = false;
-					transform.Translate (Vector3.left * d1);
+					transform.Translate (Vector3.left * distance);
 				}
 			} else if(level == 3) { //level 3
 				
-				if (!(d2 > (rightmargin/2) - 14)) {
-					transform.Translate (Vector3.right * d1);	
+				if (!(positionX > (rightmargin/2) - 14)) {
+					transform.Translate (Vector3.right * distance);	
 				} else {			
 					move = false;
-					transform.Translate (Vector3.left * d1);
+					transform.Translate (Vector3.left * distance);
 				}
 			} else if(level == 4) { //level 4
 				
-				if (!(d2 > (rightmargin/2) - 19)) {
-					transform.Translate (Vector3.right * d1);	
+				if (!(positionX > (rightmargin/2) - 19)) {
+					transform.Translate (Vector3.right * distance);	
 				} else {			
 					move = false;
-					transform.Translate (Vector3.left * d1);
+					transform.Translate (Vector3.left * distance);
 				}
 			}	
 			
@@ -61,29 +60,29 @@ public class shipController : MonoBehaviour
 				
 				if(level == 2){ //level 2
 
-					if (!(d2 < leftmargin + 2.5f)) {
-						transform.Translate (Vector3.left * d1);
+					if (!(positionX < leftmargin + 2.5f)) {
+						transform.Translate (Vector3.left * distance);
 					} else {
 						move = true;		
-						transform.Translate (Vector3.right * d1);
+						transform.Translate (Vector3.right * distance);
 					}	
 				} else if(level == 3) { //level 3
 					
 					
-					if (!(d2 < (leftmargin*2) + 2.5f)) {
-						transform.Translate (Vector3.left * d1);
+					if (!(positionX < (leftmargin*2) + 2.5f)) {
+						transform.Translate (Vector3.left * distance);
 					} else {
 						move = true;		
-						transform.Translate (Vector3.right * d1);
+						transform.Translate (Vector3.right * distance);
 					}	
 				} else if(level == 4) { //level 4
 					
 				
-					if (!(d2 < (leftmargin*2) + 2.5f)) {
-						transform.Translate (Vector3.left * d1);
+					if (!(positionX < (leftmargin*2) + 2.5f)) {
+						transform.Translate (Vector3.left * distance);
 					} else {
 						move = true;		
-						transform.Translate (Vector3.right * d1);
+						transform.Translate (Vector3.right * distance);
 					}	
 				}
 			}

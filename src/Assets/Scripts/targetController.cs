@@ -12,9 +12,9 @@ public class targetController : MonoBehaviour
 	// Update is called once per frame
 	public virtual  void  Update ()
 	{
-		float d = bombSpeed * Time.deltaTime;
+		float distance = bombSpeed * Time.deltaTime;
 		
-		transform.Translate (Vector3.down * d);
+		transform.Translate (Vector3.down * distance);
 	}
 	
 	public virtual  void  OnBecameInvisible ()
