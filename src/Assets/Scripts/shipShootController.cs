@@ -23,24 +23,24 @@ public class shipShootController : MonoBehaviour
 	public virtual  void  shoot ()
 	{
 		//Instantiate a new laser and give it the location of the Ship
-		Rigidbody sphereclone;
-		sphereclone = Instantiate (laser, transform.position, transform.rotation) as Rigidbody;
+		Rigidbody laserClone;
+		laserClone = Instantiate (laser, transform.position, transform.rotation) as Rigidbody;
 
 		//adjust the location of the laser so it is spawned below the Ship
-		float tempY = sphereclone.transform.position.y -0.25f;
+		float tempY = laserClone.transform.position.y -0.25f;
 
-		Vector3 tempPos1 = sphereclone.transform.position;
+		Vector3 tempPos1 = laserClone.transform.position;
 		tempPos1.y = tempY;
 		
-		sphereclone.transform.position = tempPos1;
+		laserClone.transform.position = tempPos1;
 
 
 		//adjust the x position of the laser
-		float tempX = sphereclone.transform.position.x + 0;
+		float tempX = laserClone.transform.position.x + 0;
 		
-		Vector3 tempPos = sphereclone.transform.position;
+		Vector3 tempPos = laserClone.transform.position;
 		tempPos.x = tempX;
-		sphereclone.transform.position = tempPos;
+		laserClone.transform.position = tempPos;
 		
 	}
 }
